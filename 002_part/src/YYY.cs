@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public partial class YYY : MonoBehaviour {
+	
+	public YYY() {
+		fcRight = true;
+	}
+	private void Start() {
+	}
+	private void Update() {
+		float K = Input.GetAxis("Horizontal");
+		// Zero input keeps the current facing.
+		if (K>0 && !fcRight)
+		{
+			doFlip();
+		} else if (K<0 && fcRight)
+		{
+			doFlip();
+		}
+	}
+	private void doFlip() {
+		fcRight = !fcRight;
+		Vector3 scale = transform.localScale;
+		// Negating scale.x mirrors the sprite; fcRight tracks which way it faces.
+		scale.x = scale.x*-1;
+		transform.localScale = scale;
+	}
+}

@@ -1,6 +1,10 @@
 using UnityEngine;
 
 public partial class GGG : MonoBehaviour {
+	public float fff;
+	public float speedX;
+	private Rigidbody2D bdy;
+	private Animator a;
 	
 	
 	public GGG() {

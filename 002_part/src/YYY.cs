@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class YYY : MonoBehaviour {
+	private bool fcRight;
 	
 	public YYY() {
 		fcRight = true;

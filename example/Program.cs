@@ -19,7 +19,7 @@ Add("Drag", -3, 2).AddComponent<LaDrop>();
 Add("WhoAmI", 3, 2).AddComponent<ShowWhoAmI>();
 Add("Sparks", -3, -1).AddComponent<ParticleTrigger>();
 var particles = Add("Particles", -3, -1).AddComponent<ParticleSystem>();
-particles.transform.parent = GameObject.Find("Sparks").transform;
+particles.transform.SetParent(GameObject.Find("Sparks").transform);
 Add("Horn", 0, 0).AddComponent<SoundTrigger>().sound = new AudioClip { name = "horn", length = 2 };
 Add("Bonbon", 3, -1).AddComponent<bonbon>().aiai = new AudioClip { name = "aiai", length = 1 };
 Add("Ball", 4, -2).AddComponent<Collider>();
@@ -53,10 +53,10 @@ do
                 else to.SendMessage(w[2]);
                 break;
             case "wait": for (var n = (int)MathF.Round(Number(w[1]) / Time.deltaTime); n > 0; n--) PlayerLoop.Step(); break;
-            default: Console.WriteLine("? key K | button NAME | axis NAME VALUE | mouse X Y | send OBJECT MESSAGE [OTHER] | wait SECONDS"); continue;
+            default: throw new FormatException();
         }
     }
-    catch (Exception e) when (e is IndexOutOfRangeException or FormatException or ArgumentException or NullReferenceException)
+    catch
     {
         Console.WriteLine("? " + line);
         continue;

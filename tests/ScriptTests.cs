@@ -76,8 +76,8 @@ public class ScriptTests
 
         PlayerLoop.Reset();
         Add("Fx").AddComponent<ParticleTrigger>();
-        PlayerLoop.Step();
         output.GetStringBuilder().Clear();
+        PlayerLoop.Step();
         Press(KeyCode.Y);
         Assert.Empty(output.ToString());
     }

@@ -14,10 +14,9 @@ public class ParticleTrigger : MonoBehaviour
         if( !Particles)
 		Particles = gameObject.GetComponentInChildren( typeof(ParticleSystem)) as ParticleSystem;
 		
-		// GameObject.Find returns null when no such object exists, so this line throws in that
-		// case.
+		// GameObject.Find returns null when no such object exists; Particles then stays empty.
 		if( !Particles)
-		Particles = GameObject.Find( "呼死").GetComponent< ParticleSystem>();
+		Particles = GameObject.Find( "呼死")?.GetComponent< ParticleSystem>();
         
 		
 		if( Particles)

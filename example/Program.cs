@@ -52,7 +52,7 @@ do
                 if (w.Length > 3) to.SendMessage(w[2], GameObject.Find(w[3]).GetComponent<Collider>());
                 else to.SendMessage(w[2]);
                 break;
-            case "wait": for (var n = (int)MathF.Round(Number(w[1]) / Time.deltaTime); n > 0; n--) PlayerLoop.Step(); break;
+            case "wait": PlayerLoop.Run(Number(w[1])); break;
             default: throw new FormatException();
         }
     }

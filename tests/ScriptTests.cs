@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static UnityEngine.PlayerLoop;
 
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,11 +24,6 @@ public class ScriptTests
         var o = new GameObject(name);
         o.transform.position = new Vector3(x, y, z);
         return o;
-    }
-
-    static void Run(float seconds)
-    {
-        for (var n = (int)MathF.Round(seconds / Time.deltaTime); n > 0; n--) PlayerLoop.Step();
     }
 
     static void Press(KeyCode key)

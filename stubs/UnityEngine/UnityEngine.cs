@@ -94,6 +94,12 @@ public static class PlayerLoop
         Input.buttonsUp.Clear();
     }
 
+    // Runs frames for that many seconds.
+    public static void Run(float seconds)
+    {
+        for (var n = (int)MathF.Round(seconds / Time.deltaTime); n > 0; n--) Step();
+    }
+
     public static void Reset()
     {
         GameObject.scene.Clear();

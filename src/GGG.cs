@@ -4,7 +4,7 @@ public partial class GGG : MonoBehaviour {
 	public float fff;
 	public float speedX;
 	private Rigidbody2D bdy;
-	private Animator a;
+	private Animator animator;
 	
 	
 	public GGG() {
@@ -13,7 +13,7 @@ public partial class GGG : MonoBehaviour {
 	}
 	private void Start() {
 		 bdy = base.GetComponent< Rigidbody2D>();
-		 a= base.GetComponent< Animator>();
+		 animator= base.GetComponent< Animator>();
 	}
 	private void Update () {
 		if (Input.GetButtonUp ("Jump"))//просто для сходства с джампом
@@ -22,11 +22,11 @@ public partial class GGG : MonoBehaviour {
 			// current horizontal velocity as a force.
 			bdy.AddForce(new Vector2(bdy.velocity.x,fff));
 		}
-		float c = Input.GetAxis("Horizontal");
-		c *= speedX;
-		bdy.velocity = new Vector2(c,bdy.velocity.y);// просто переменная для скорости на горизонтали
+		float speed = Input.GetAxis("Horizontal");
+		speed *= speedX;
+		bdy.velocity = new Vector2(speed,bdy.velocity.y);// просто переменная для скорости на горизонтали
 		// Animator parameter "sp" gets the absolute speed.
-		if (c<0){c=-c;}//просто на всякий случай так легче построить аниматор
-		a.SetFloat("sp",c);
+		if (speed<0){speed=-speed;}//просто на всякий случай так легче построить аниматор
+		animator.SetFloat("sp",speed);
 	}
 }

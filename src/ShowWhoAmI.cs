@@ -49,12 +49,12 @@ public class ShowWhoAmI : MonoBehaviour
     oldLabFntSz = GUI.skin.label.fontSize; 
     GUI.skin.label.fontSize = 16;
     GUI.depth = -999;
-    var wtsp = Camera.main.WorldToScreenPoint(transform.position);
-    var mscX = wtsp.x;
+    var screenPoint = Camera.main.WorldToScreenPoint(transform.position);
+    var labelX = screenPoint.x;
     // GUI coordinates start at the top left while screen points start at the bottom left, so y is
     // flipped and raised one label height.
-    var mscY = Screen.height - wtsp.y - 28;
+    var labelY = Screen.height - screenPoint.y - 28;
     GUI.color = Color.yellow;
-     GUI.Label(new Rect (mscX,mscY,198,28),string.Empty+ (transform.gameObject as GameObject).name);
+     GUI.Label(new Rect (labelX,labelY,198,28),string.Empty+ (transform.gameObject as GameObject).name);
       GUI.skin.label.fontSize = oldLabFntSz; }
 }

@@ -9,12 +9,12 @@ public partial class YYY : MonoBehaviour {
 	private void Start() {
 	}
 	private void Update() {
-		float K = Input.GetAxis("Horizontal");
+		float move = Input.GetAxis("Horizontal");
 		// Zero input keeps the current facing.
-		if (K>0 && !fcRight)
+		if (move>0 && !fcRight)
 		{
 			doFlip();
-		} else if (K<0 && fcRight)
+		} else if (move<0 && fcRight)
 		{
 			doFlip();
 		}

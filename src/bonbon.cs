@@ -9,10 +9,10 @@ public class bonbon : MonoBehaviour
 	
 	public AudioClip aiai;
 
-	public virtual void OnTriggerEnter(Collider thatcc)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 	// The sound plays where the entering collider is, not at this object.
-	AudioSource.PlayClipAtPoint(aiai, thatcc.transform.position);
+	AudioSource.PlayClipAtPoint(aiai, other.transform.position);
         }
 
 

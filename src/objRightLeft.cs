@@ -32,9 +32,9 @@ public class objRightLeft : MonoBehaviour
     v3 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2 + 133, Screen.height, distanceFromCamera));
     rightPos = v3.x;
  
-    var vv = (leftPos + rightPos) / 2;
+    var middleX = (leftPos + rightPos) / 2;
  
-    transform.position =new Vector3(vv,yPosition,transform.position.z);
+    transform.position =new Vector3(middleX,yPosition,transform.position.z);
  
     mySetup();}
     

@@ -12,8 +12,8 @@ public partial class GGG : MonoBehaviour {
 		speedX = 33f;
 	}
 	private void Start() {
-		 bdy = base.GetComponent< Rigidbody2D>();
-		 animator= base.GetComponent< Animator>();
+		 bdy = GetComponent< Rigidbody2D>();
+		 animator= GetComponent< Animator>();
 	}
 	private void Update () {
 		if (Input.GetButtonUp ("Jump"))//просто для сходства с джампом

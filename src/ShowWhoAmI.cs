@@ -55,6 +55,6 @@ public class ShowWhoAmI : MonoBehaviour
     // flipped and raised one label height.
     var labelY = Screen.height - screenPoint.y - 28;
     GUI.color = Color.yellow;
-     GUI.Label(new Rect (labelX,labelY,198,28),string.Empty+ (transform.gameObject as GameObject).name);
+     GUI.Label(new Rect (labelX,labelY,198,28),transform.gameObject.name);
       GUI.skin.label.fontSize = oldLabFntSz; }
 }

@@ -27,6 +27,6 @@ public class guiRightLeft : MonoBehaviour
     }
 
     public virtual void Start()
-    {var x = 0.0f;
-    transform.position=new Vector3(x,transform.position.y,transform.position.z);transform.position=new Vector3(transform.position.x,0.875f,transform.position.z);GetComponent< GUIText>().fontSize = 12;}
+    {
+    transform.position=new Vector3(0.0f,transform.position.y,transform.position.z);transform.position=new Vector3(transform.position.x,0.875f,transform.position.z);GetComponent< GUIText>().fontSize = 12;}
 }

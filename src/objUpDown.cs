@@ -23,7 +23,7 @@ public class objUpDown : MonoBehaviour
     public virtual void Start()
     {var v3 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width  / 3, Screen.height , distanceFromCamera));
     MAX = v3.y;
-    v3 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width  / 3, Screen.height*1/8, distanceFromCamera));MIN = v3.y;Debug.Log(((("Max=" + MAX)+ ", MIN="))+MIN);}
+    v3 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width  / 3, Screen.height/8, distanceFromCamera));MIN = v3.y;Debug.Log("Max=" + MAX + ", MIN=" + MIN);}
 
     // Update is called once per frame
     public virtual void Update()

@@ -21,9 +21,6 @@ public class ParticleTrigger : MonoBehaviour
 		
 		if( Particles)
 		Particles.enableEmission = false ;
-        
-		if( Particles)
-		Particles.enableEmission = false ;
     }
 
     public virtual void PlayParticles()
